@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 using System.Drawing;
-using ImagesLib;
+using ImagesLibrary;
 
 namespace IndyConfig_v4
 {
