@@ -248,14 +248,14 @@ namespace IndyConfig_v4
                 {
                     byte[] bytes = rw.ReadFile();
                     string toConvert = Encoding.ASCII.GetString(bytes);
-                    // Leftover bytes that do not fill a whole packet are ignored; 50 bytes give 4
+                    // Leftover bytes that do not fill a whole packet are ignored; 1024 bytes give 39
                     // packets.
-                    int delim = (bytes.Length) / 0x0C; //Один пакет = 12 байт строки
+                    int delim = (bytes.Length) / 0x1A; //Один пакет = 26 байт строки
                     for (int i = 0; i < delim; i++)
                     {
                         try
                         {
-                            string element = toConvert.Substring(i * 0x0C, 0x0C);
+                            string element = toConvert.Substring(i * 0x1A, 0x1A);
 
                             //Конвертируем ID
                             uint id = UInt32.Parse(element.Substring(0, 8), System.Globalization.NumberStyles.HexNumber);

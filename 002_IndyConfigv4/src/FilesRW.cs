@@ -144,8 +144,8 @@ namespace IndyConfig_v4
             if (file.Length > MAX_SIZE_CONFIG_FILE)
                 throw new Exception(LangManager.GetLocalString("MesRW1"));
 
-            // Encoding.Default is the system ANSI code page, so fileB.Length matches file.Length
-            // only for single-byte code pages; the loop below counts in characters.
+            // Encoding.Default may use several bytes for a character (UTF-8 under Mono), so
+            // fileB.Length can exceed file.Length; the header and the loop below count in bytes.
             byte[] fileB = System.Text.Encoding.Default.GetBytes(file);
             byte[] status = System.BitConverter.GetBytes((ushort)fileB.Length);
             byte[] crc = System.BitConverter.GetBytes(CRC16.CRC16.GetCRC16(fileB, fileB.Length, 0xFFFF));
@@ -172,7 +172,7 @@ namespace IndyConfig_v4
                 master.WriteFile(id, this.LenAddr, 2, status);
                 master.WriteFile(id, this.CRCAddr, 2, crc);
                 int i = 0;
-                int j = file.Length;
+                int j = fileB.Length;
                 while (i < j)
                 {
                     int len = PORTION_LENGTH;

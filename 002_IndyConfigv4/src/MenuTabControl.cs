@@ -616,11 +616,11 @@ namespace IndyConfig_v4
                         // box keeps its current selection. The TextChanged and
                         // SelectedIndexChanged handlers then write whatever is shown back into the
                         // slot.
-                        if (SensorsList.IsEnabled(sensor1) == true)
+                        if (SensorsList.IsEnabled(sensor1, false) == true)
                         {
                             cbSensor1.Text = SensorsList.GetHumanNameByName(sensor1);
                         }
-                        if (SensorsList.IsEnabled(sensor2) == true)
+                        if (SensorsList.IsEnabled(sensor2, false) == true)
                         {
                             cbSensor2.Text = SensorsList.GetHumanNameByName(sensor2);
                             // Any stored operation other than "+" is treated as minus. The sign is
