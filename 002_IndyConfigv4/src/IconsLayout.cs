@@ -44,7 +44,7 @@ namespace IndyConfig_v4
         /// </summary>
         void IconsLayout_MouseDown(object sender, MouseEventArgs e)
         {
-            ((PictureBox)sender).DoDragDrop(((PictureBox)sender).Image,DragDropEffects.Copy);
+            ((PictureBox)sender).DoDragDrop(new DataObject(DataFormats.Bitmap, ((PictureBox)sender).Image), DragDropEffects.Copy);
         }
     }
 }

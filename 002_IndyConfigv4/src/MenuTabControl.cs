@@ -409,6 +409,7 @@ namespace IndyConfig_v4
                     // the user never touches them. Passing nulls works because neither handler
                     // reads sender or e.
                     cbSensor1_SelectedIndexChanged(null, null);
+                    cbSensor2_SelectedIndexChanged(null, null);
                     rbPlus_CheckedChanged(null, null);
                     EnableMenuElems();
                 }
