@@ -7,4 +7,4 @@ dotnet build "$root/IndyConfig.slnx" -nologo -v q
 packages="$(dotnet nuget locals global-packages -l | sed 's/^global-packages: *//')"
 runner="$packages/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe"
 cd "$root/tests/IndyConfig.Tests/bin/Debug/net48"
-MONO_IOMAP=all xvfb-run -a mono "$runner" IndyConfig.Tests.dll -noappdomain "$@"
+LD_PRELOAD="$root/stubs/serial/bin/libptyshim.so" MONO_IOMAP=all xvfb-run -a mono "$runner" IndyConfig.Tests.dll -noappdomain "$@"
