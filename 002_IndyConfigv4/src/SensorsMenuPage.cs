@@ -102,6 +102,7 @@ namespace IndyConfig_v4
                 //Применение настроек
                 result.InUse = true;
                 SensorsList.ReplaceSensor(selected, result);
+                RefreshSensorsInfo();
             }
 
             config.Dispose();
