@@ -85,8 +85,9 @@ namespace IndyConfig_v4.Options
 			InitializeComponent();
 			opt = new Options(port, timeout, id);
 
-			// Cancel disposes the form directly instead of setting DialogResult.
-			btCancel.Click += (s, e) => this.Dispose();
+			// Cancel closes the form without setting DialogResult; disposing a modal form left its
+			// owner disabled under Mono.
+			btCancel.Click += (s, e) => this.Close();
 		}
 
 		private void btOK_Click(object sender, EventArgs e)
@@ -110,7 +111,7 @@ namespace IndyConfig_v4.Options
 
 			//всё ок
 			MessageBox.Show(LangManager.GetLocalString("MesID3"), "Дата/время установлены", MessageBoxButtons.OK, MessageBoxIcon.Information);
-			this.Dispose();
+			this.Close();
 		}
 	}
 }

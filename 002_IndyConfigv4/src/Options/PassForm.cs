@@ -106,7 +106,7 @@ namespace IndyConfig_v4.Options
 			InitializeComponent();
 			opt = new Options(port, timeout, id);
 
-			btCancel.Click += (s, e) => this.Dispose();
+			btCancel.Click += (s, e) => this.Close();
 		}
 
 		private void btOK_Click(object sender, EventArgs e)

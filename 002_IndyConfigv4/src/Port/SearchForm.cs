@@ -30,7 +30,7 @@ namespace IndyConfig_v4.Port
 
             
             btStop.Click += (s, e) => bgSearcher.CancelAsync();
-            btCancel.Click += (s, e) => Dispose();
+            btCancel.Click += (s, e) => Close();
             
         }
 
