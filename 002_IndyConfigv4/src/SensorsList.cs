@@ -315,10 +315,9 @@ namespace IndyConfig_v4
 		/// <returns></returns>
 		public static bool IsCANPresence()
 		{
-			// Unlike GetDevconFile, a configured CAN sensor counts here even when it is not in
-			// use.
+			// Like GetDevconFile, only a CAN sensor that is configured and in use counts.
 			foreach (var sensor in ListOfSensors)
-				if (sensor is CANSensor && sensor.IsConfigured())
+				if (sensor is CANSensor && sensor.IsConfigured() && sensor.InUse)
 					return true;
 			return false;
 		}

@@ -46,6 +46,19 @@ namespace IndyConfig.Tests
             Assert.True(TestSetup.Sensor<DiscreteSensor>("SD2").IsButton);
         }
 
+        /// <summary>
+        /// Write refuses firmware older than 05.00 only when a CAN sensor is in use.
+        /// </summary>
+        [Fact]
+        public void CANPresenceCountsOnlySensorsInUse()
+        {
+            Assert.False(SensorsList.IsCANPresence());
+            CANSensor s1 = TestSetup.Sensor<CANSensor>("SCAN1");
+            s1.InUse = true; s1.DeviceName = "CAN"; s1.DataFuncName = "Exp"; s1.PhysFuncName = "LAproc";
+            s1.PGN = 0xFEEE; s1.Pos = 0; s1.Len = 1; s1.Coeff = 1; s1.Offset = -40; s1.Tout = 1000;
+            Assert.True(SensorsList.IsCANPresence());
+        }
+
         [Fact]
         public void SlotsFileReadsBackEqual()
         {
