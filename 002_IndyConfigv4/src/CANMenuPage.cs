@@ -166,7 +166,7 @@ namespace IndyConfig_v4
                 string line = "";
 
                 //Создаем заголовок фала
-                writer.WriteLine(LangManager.GetLocalString("NoSniffError") + ";PGN;" + LangManager.GetLocalString("SniffFileLength") + ";" + LangManager.GetLocalString("SniffFileData") + ";" + LangManager.GetLocalString("SniffFileParams"));
+                writer.WriteLine(LangManager.GetLocalString("SniffFileID") + ";PGN;" + LangManager.GetLocalString("SniffFileLength") + ";" + LangManager.GetLocalString("SniffFileData") + ";" + LangManager.GetLocalString("SniffFileParams"));
 
                 foreach (DataGridViewRow row in dgvPackets.Rows)
                 {
