@@ -1,8 +1,15 @@
 // Stand-in for the controller device (the on-board controller that the configurator talks to), which is
 // not to be had here. It answers as a Modbus RTU slave on a serial port at 19200 8N1, with the input and
-// holding registers and the file memory that the program uses (see DESIGN.md, "The controller's
-// registers" and "Files on the controller"), and prints one line to stdout for every command it carries
-// out, with its values.
+// holding registers and the file memory that the program uses, and prints one line to stdout for every
+// command it carries out, with its values.
+//   Input registers (function 4): 2 firmware version (bytes swapped), 22 sniffing allowed, 100-177 the
+//     sensors' values as floats, high word first.
+//   Holding registers (function 6): 0 password (or the service code), 1 new password, 3 new Modbus id,
+//     4 type of the file that follows, 5 and 6 clear impulse and time counters, 13-18 the clock's fields
+//     and 7 to set it, 20 reboot (1504), 21 CAN listening on or off.
+//   File memory (functions 20 and 21, file 1, record number = byte address): a 4096-byte block per file
+//     type (length, CRC, text), the devcon block's Type=1 allowing the sniffer after a reboot, then the
+//     sniffer's 1024 bytes of 26-byte records "IIIIIIII DDDDDDDDDDDDDDDD\n".
 //
 // Options: --port PATH (/tmp/ttyV1), --id N (1), --password N (1111), --version HEX (0510),
 //          --can FILE (CAN frames for the sniffer, lines "ID DATA" in hex),
