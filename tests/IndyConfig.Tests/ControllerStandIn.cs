@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Threading;
@@ -15,6 +16,7 @@ namespace IndyConfig.Tests
         private readonly Process socat;
         private readonly Process controller;
         private readonly string folder;
+        private readonly List<string> lines = new List<string>();
 
         public ControllerStandIn(params string[] options)
         {
@@ -37,12 +39,32 @@ namespace IndyConfig.Tests
             string first = controller.StandardOutput.ReadLine();
             if (first == null || !first.StartsWith("ready"))
                 throw new InvalidOperationException("the controller stand-in did not start: " + first);
-            // The stand-in prints a line for every command: keep reading so that its output never blocks it.
-            new Thread(() => { while (controller.StandardOutput.ReadLine() != null) { } }) { IsBackground = true }.Start();
+            // The stand-in prints a line for every command: keep reading so that its output never blocks it,
+            // and keep the lines for the tests.
+            new Thread(() =>
+            {
+                string line;
+                while ((line = controller.StandardOutput.ReadLine()) != null)
+                    lock (lines) { lines.Add(line); Monitor.PulseAll(lines); }
+            }) { IsBackground = true }.Start();
 
             IndyConfig_v4.Port.Port.PortName = programSide;
             IndyConfig_v4.Port.Port.PortID = 1;
             IndyConfig_v4.Port.Port.PortTimeout = 1000;
+        }
+
+        /// <summary>
+        /// Whether the stand-in has printed this line, waiting up to two seconds for it.
+        /// </summary>
+        public bool Printed(string line)
+        {
+            DateTime end = DateTime.Now.AddSeconds(2);
+            lock (lines)
+            {
+                while (!lines.Contains(line) && DateTime.Now < end)
+                    Monitor.Wait(lines, 100);
+                return lines.Contains(line);
+            }
         }
 
         public void Dispose()

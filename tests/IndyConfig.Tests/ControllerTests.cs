@@ -47,10 +47,67 @@ namespace IndyConfig.Tests
         [Fact]
         public void WrongPasswordIsRefusedWithCode3()
         {
-            Options options = new Options(IndyConfig_v4.Port.Port.PortName, 1000, 1);
+            Options options = NewOptions();
             SlaveException refused = Assert.Throws<SlaveException>(() => options.CkeckPass(1234));
             Assert.Equal(3, refused.SlaveExceptionCode);
             options.CkeckPass(1111);
+        }
+
+        private static Options NewOptions()
+        {
+            return new Options(IndyConfig_v4.Port.Port.PortName, IndyConfig_v4.Port.Port.PortTimeout, IndyConfig_v4.Port.Port.PortID);
+        }
+
+        [Fact]
+        public void ClockAndCounterCommandsReachTheDevice()
+        {
+            Options options = NewOptions();
+            options.SetDateTime(5, 4, 3, 14, 12, 26);
+            Assert.True(device.Printed("clock set 2026-12-14 03:04:05"));
+            options.ClearImpCounters();
+            Assert.True(device.Printed("clear impulse counters"));
+            options.ClearTimeCounters();
+            Assert.True(device.Printed("clear time counters"));
+        }
+
+        [Fact]
+        public void NewPasswordReplacesTheOldOne()
+        {
+            Options options = NewOptions();
+            options.CkeckPass(1111);
+            options.SetNewPass(2468);
+            Assert.Equal(3, Assert.Throws<SlaveException>(() => options.CkeckPass(1111)).SlaveExceptionCode);
+            options.CkeckPass(2468);
+        }
+
+        [Fact]
+        public void DeviceAnswersAtItsNewId()
+        {
+            NewOptions().ChangeMdID(5);
+            Assert.Throws<Exception>(() => FilesRW.GetVersion());
+            IndyConfig_v4.Port.Port.PortID = 5;
+            Assert.Equal(0x0510, FilesRW.GetVersion());
+        }
+
+        /// <summary>
+        /// Options → CAN sniffer on / off change the devcon file's Type, which the device takes up at its next reboot.
+        /// </summary>
+        [Fact]
+        public void SniffStateFollowsTheDevconTypeAfterReboot()
+        {
+            TestSetup.DefaultLists();
+            new FilesRW(ConfigFileType.DevconFile, null).WriteFile(SensorsList.GetDevconFile());
+            Options options = NewOptions();
+            Assert.False(FilesRW.GetSniffState());
+
+            options.SetSniffMode(true);
+            Assert.Contains("Type=1", Encoding.ASCII.GetString(new FilesRW(ConfigFileType.DevconFile, null).ReadFile()));
+            options.RebootDevice();
+            Assert.True(FilesRW.GetSniffState());
+
+            options.SetSniffMode(false);
+            options.RebootDevice();
+            Assert.False(FilesRW.GetSniffState());
         }
 
         [Fact]
