@@ -62,20 +62,22 @@ namespace IndyConfig_v4
         {
             error = null;
             string expression = condition.Trim();
+            string reactionName = reaction == null ? null : EventsList.GetReactionNameByHumanName(reaction);
+            bool archive = EventsList.IsArchiveRecordEvent(reaction);
             if (expression == "")
                 error = "PEventsErrCond";
-            else if (reaction == null || EventsList.GetReactionNameByHumanName(reaction) == null)
+            else if (reactionName == null)
                 error = "PEventsErrReact";
-            else if (EventsList.IsArchiveRecordEvent(reaction) && message == null)
+            else if (archive && message == null)
                 error = "PEventsErrMes";
             if (error != null)
                 return null;
 
             Event ev = new Event();
             ev.Expression = expression.Replace(">=", "}").Replace("<=", "{").Replace(CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator, ".");
-            ev.Reaction = EventsList.GetReactionNameByHumanName(reaction);
+            ev.Reaction = reactionName;
             // Only a record to the archive names a message.
-            ev.MessageNum = EventsList.IsArchiveRecordEvent(reaction) ? message.Number : 0;
+            ev.MessageNum = archive ? message.Number : 0;
             ev.Mult = mult;
             return ev;
         }
