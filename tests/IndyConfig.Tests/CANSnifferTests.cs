@@ -36,11 +36,10 @@ namespace IndyConfig.Tests
             // Options → CAN sniffer on, then reboot, as the program asks the user to do.
             TestSetup.DefaultLists();
             new FilesRW(ConfigFileType.DevconFile, null).WriteFile(SensorsList.GetDevconFile());
-            Options options = new Options(IndyConfig_v4.Port.Port.PortName, IndyConfig_v4.Port.Port.PortTimeout, IndyConfig_v4.Port.Port.PortID);
+            Options options = TestSetup.DeviceOptions();
             options.SetSniffMode(true);
             options.RebootDevice();
 
-            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             CANMenuPage page = new CANMenuPage(() => false);
             Form host = new Form();
             host.Controls.Add(page);

@@ -47,21 +47,16 @@ namespace IndyConfig.Tests
         [Fact]
         public void WrongPasswordIsRefusedWithCode3()
         {
-            Options options = NewOptions();
+            Options options = TestSetup.DeviceOptions();
             SlaveException refused = Assert.Throws<SlaveException>(() => options.CkeckPass(1234));
             Assert.Equal(3, refused.SlaveExceptionCode);
             options.CkeckPass(1111);
         }
 
-        private static Options NewOptions()
-        {
-            return new Options(IndyConfig_v4.Port.Port.PortName, IndyConfig_v4.Port.Port.PortTimeout, IndyConfig_v4.Port.Port.PortID);
-        }
-
         [Fact]
         public void ClockAndCounterCommandsReachTheDevice()
         {
-            Options options = NewOptions();
+            Options options = TestSetup.DeviceOptions();
             options.SetDateTime(5, 4, 3, 14, 12, 26);
             Assert.True(device.Printed("clock set 2026-12-14 03:04:05"));
             options.ClearImpCounters();
@@ -73,7 +68,7 @@ namespace IndyConfig.Tests
         [Fact]
         public void NewPasswordReplacesTheOldOne()
         {
-            Options options = NewOptions();
+            Options options = TestSetup.DeviceOptions();
             options.CkeckPass(1111);
             options.SetNewPass(2468);
             Assert.Equal(3, Assert.Throws<SlaveException>(() => options.CkeckPass(1111)).SlaveExceptionCode);
@@ -83,7 +78,7 @@ namespace IndyConfig.Tests
         [Fact]
         public void DeviceAnswersAtItsNewId()
         {
-            NewOptions().ChangeMdID(5);
+            TestSetup.DeviceOptions().ChangeMdID(5);
             Assert.Throws<Exception>(() => FilesRW.GetVersion());
             IndyConfig_v4.Port.Port.PortID = 5;
             Assert.Equal(0x0510, FilesRW.GetVersion());
@@ -97,7 +92,7 @@ namespace IndyConfig.Tests
         {
             TestSetup.DefaultLists();
             new FilesRW(ConfigFileType.DevconFile, null).WriteFile(SensorsList.GetDevconFile());
-            Options options = NewOptions();
+            Options options = TestSetup.DeviceOptions();
             Assert.False(FilesRW.GetSniffState());
 
             options.SetSniffMode(true);

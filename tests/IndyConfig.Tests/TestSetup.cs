@@ -39,6 +39,14 @@ namespace IndyConfig.Tests
             return (T)SensorsList.GetSensorByHumanName(LangManager.GetLocalString(key));
         }
 
+        /// <summary>
+        /// The Options that the program's GetOptions builds from the current port settings.
+        /// </summary>
+        public static IndyConfig_v4.Options.Options DeviceOptions()
+        {
+            return new IndyConfig_v4.Options.Options(IndyConfig_v4.Port.Port.PortName, IndyConfig_v4.Port.Port.PortTimeout, IndyConfig_v4.Port.Port.PortID);
+        }
+
         private static void Invoke(Type type, string method)
         {
             type.GetMethod(method, BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
