@@ -67,12 +67,10 @@ namespace IndyConfig_v4
                     ); 
 
                 // Setting SelectedIndex raises cbParams_SelectedIndexChanged, which overwrites
-                // PGN, position, length, coefficient and offset with that entry's values. This
-                // includes the fallback to entry 0.
+                // PGN, position, length, coefficient and offset with that entry's values, so a
+                // sensor that matches no entry keeps its own values and no entry is selected.
                 if (index >= 0)
                     this.cbParams.SelectedIndex = index;
-                else
-                    this.cbParams.SelectedIndex = 0; 
                                
             }
 
@@ -94,10 +92,8 @@ namespace IndyConfig_v4
             {
                 bool parseSuccess = false;
                 Int32 pgn = 0; 
-                parseSuccess = Int32.TryParse(tbPGN.Text, out pgn); 
-                // Text made only of decimal digits is always read as decimal. Hex applies only
-                // when that parse fails, as with "00FEEE".
-                parseSuccess = parseSuccess || Int32.TryParse(tbPGN.Text, System.Globalization.NumberStyles.HexNumber, null, out pgn);
+                // The PGN is shown and typed in hex ("X6"), so "001234" is 0x1234.
+                parseSuccess = Int32.TryParse(tbPGN.Text, System.Globalization.NumberStyles.HexNumber, null, out pgn);
 
                 // Every validation failure lands in the catch below, where the dialog stays open
                 // and sensor stays unset.
@@ -171,11 +167,13 @@ namespace IndyConfig_v4
             Int32 i = this.cbParams.SelectedIndex;
             
             this.tbPGN.Text = J1939ParametersList.ParamsList[i].PGN.ToString("X6");
-            if (this.cbLen.Items.Contains(J1939ParametersList.ParamsList[i].Length))
-                this.cbLen.Text = J1939ParametersList.ParamsList[i].Length.ToString();
-
+            // The position goes first: it narrows or widens cbLen, which must then hold the
+            // entry's length.
             if (this.cbPos.Items.Contains(J1939ParametersList.ParamsList[i].Position))
                 this.cbPos.Text = J1939ParametersList.ParamsList[i].Position.ToString();
+
+            if (this.cbLen.Items.Contains(J1939ParametersList.ParamsList[i].Length))
+                this.cbLen.Text = J1939ParametersList.ParamsList[i].Length.ToString();
 
             // Called directly for the case where the position did not change and no event fired.
             this.cbPos_SelectedIndexChanged(null, null);

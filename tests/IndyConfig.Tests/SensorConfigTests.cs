@@ -1,4 +1,5 @@
 using System;
+using System.Reflection;
 using System.Windows.Forms;
 using IndyConfig_v4;
 using Xunit;
@@ -82,6 +83,42 @@ namespace IndyConfig.Tests
             SensorConfig again = new SensorConfig(loaded);
             again.Accept();
             Assert.Equal(result.GetText(), again.sensor.GetText());
+        }
+
+        /// <summary>
+        /// The CAN sensor's dialog as btParams_Click opens it, then its OK button.
+        /// </summary>
+        private static CANSensor CANDialog(Action<CANConfig> change)
+        {
+            CANSensor s1 = TestSetup.Sensor<CANSensor>("SCAN1");
+            s1.InUse = true; s1.DeviceName = "CAN"; s1.DataFuncName = "Exp"; s1.PhysFuncName = "LAproc";
+            s1.PGN = 0x1234; s1.Pos = 6; s1.Len = 2; s1.Coeff = 0.5f; s1.Offset = -40; s1.Tout = 1000;
+            CANConfig form = new CANConfig(s1);
+            change(form);
+            typeof(CANConfig).GetMethod("btOK_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, null });
+            Assert.Equal(DialogResult.OK, form.DialogResult);
+            return (CANSensor)form.sensor;
+        }
+
+        [Fact]
+        public void CANSensorOfNoStandardParameterKeepsItsValues()
+        {
+            // "001234" is hex, and no entry of j1939_params.xml has these values.
+            CANSensor result = CANDialog(form => { });
+            Assert.Equal("1=00001234;2;6;1000", result.GetCANDesc());
+            Assert.Equal(0.5f, result.Coeff);
+            Assert.Equal(-40f, result.Offset);
+        }
+
+        [Fact]
+        public void StandardParameterSetsItsLengthAtALowerPosition()
+        {
+            CANSensor result = CANDialog(form =>
+            {
+                Find<ComboBox>(form, "cbPos").Text = "6";
+                Find<ComboBox>(form, "cbParams").SelectedIndex = J1939ParametersList.ParamsList.FindIndex(p => p.Length == 4 && p.Position == 0);
+            });
+            Assert.Equal("1=0000FEE5;4;0;1000", result.GetCANDesc());
         }
 
         [Fact]
