@@ -776,10 +776,12 @@ namespace IndyConfig_v4
             }
             catch
             {
-                // Clear also wipes Coeff, Offset and the base names. A failure here therefore
-                // undoes a successful ParseText, and a failure there undoes this one, whichever
-                // runs second.
-                Clear();
+                // Only the fields of the CAN line are reset: the names, Coeff, Offset and InUse
+                // that ParseText read stay, as the class summary says.
+                PGN = 0;
+                Len = 0;
+                Pos = 0;
+                Tout = 0;
             }
         }
 

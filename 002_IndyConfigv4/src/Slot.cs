@@ -161,7 +161,10 @@ namespace IndyConfig_v4
                 string[] tSens = sens.Split(new char[]{'+', '-'});
                 
                 if (tSens.Length == 1)
+                {
                     this.SensorName1 = tSens[0];
+                    this.SensorName2 = "";
+                }
                 else if (tSens.Length == 2)
                 {
                     this.SensorName1 = tSens[0];

@@ -79,6 +79,23 @@ namespace IndyConfig.Tests
             Assert.False(SlotsList.Slots[1].InUse);
         }
 
+        /// <summary>
+        /// A slot whose SC holds one sensor has no second one, in a fresh slot and in one that had two.
+        /// </summary>
+        [Fact]
+        public void SlotOfOneSensorHasNoSecond()
+        {
+            SensorsList.SetSensorState(LangManager.GetLocalString("SA1"), true);
+            SensorsList.SetSensorState(LangManager.GetLocalString("SF2"), true);
+            string one = "[ST0]\r\nHD=Speed\r\nMI=1\r\nSC=A1\r\nVL=km/h\r\n";
+            SlotsList.LoadSlotsFile(TestSetup.WriteFile(one));
+            SlotsList.Slots[0].CheckSlot();
+
+            SlotsList.LoadSlotsFile(TestSetup.WriteFile(one.Replace("SC=A1", "SC=A1-F2")));
+            SlotsList.LoadSlotsFile(TestSetup.WriteFile(one));
+            Assert.Equal(one, SlotsList.Slots[0].GetSlotText());
+        }
+
         [Fact]
         public void EventsAndMessagesFilesReadBackEqual()
         {
@@ -107,9 +124,15 @@ namespace IndyConfig.Tests
             Assert.False(TestSetup.Sensor<AnalogSensor>("SA1").InUse);
             Assert.True(TestSetup.Sensor<VirtualSensor>("SV1").InUse);
 
-            // A CAN line with three fields clears that CAN sensor.
+            // A CAN line with three fields leaves that CAN sensor off; a CAN sensor of sensors.ini whose line is
+            // missing stays on with what sensors.ini gave it.
+            SensorsList.LoadSensorsFile(TestSetup.WriteFile("[S2]\r\nD=CAN\r\nDF=Exp\r\nPF=LAproc\r\nDd=1;1;\r\nPd=0;4294967295;0.5;-40;\r\nOD=1\r\n"));
             SensorsList.LoadDevconFile(TestSetup.WriteFile("[CAN]\r\nNum=1\r\nType=0\r\n1=0000FEF1;2;1\r\n"));
             Assert.False(TestSetup.Sensor<CANSensor>("SCAN1").InUse);
+            CANSensor s2 = TestSetup.Sensor<CANSensor>("SCAN2");
+            Assert.True(s2.InUse);
+            Assert.Equal(-40f, s2.Offset);
+            Assert.Equal("LAproc", s2.PhysFuncName);
 
             // A header longer than 12 characters: the slot is not used.
             SlotsList.LoadSlotsFile(TestSetup.WriteFile("[ST0]\r\nHD=A very long header\r\nMI=1\r\nSC=A0\r\nVL=x\r\n"));
