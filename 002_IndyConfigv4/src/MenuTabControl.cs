@@ -129,6 +129,7 @@ namespace IndyConfig_v4
             private RadioButton rbPlus;
             private RadioButton rbMinus;
             private int SlotNum;
+            private Image iconBeforeDrag; // the slot's icon while another is dragged over it
 
             public MenuTabPage(string text, int num)
             {
@@ -334,16 +335,17 @@ namespace IndyConfig_v4
 
             private void pbMenuImage_DragEnter(object sender, DragEventArgs e)
             {
+                iconBeforeDrag = (sender as PictureBox).BackgroundImage;
                 if (e.Data.GetDataPresent(System.Windows.Forms.DataFormats.Bitmap))
                 {
                     e.Effect = System.Windows.Forms.DragDropEffects.Copy;
+                    (sender as PictureBox).BackgroundImage = (Bitmap)e.Data.GetData(DataFormats.Bitmap);
                 }
-                (sender as PictureBox).BackgroundImage = (Bitmap)e.Data.GetData(DataFormats.Bitmap);
             }
 
             private void pbMenuImage_DragLeave(object sender, EventArgs e)
             {
-                (sender as PictureBox).BackgroundImage = null;
+                (sender as PictureBox).BackgroundImage = iconBeforeDrag;
             }
 
             private void pbMenuImage_MouseClick(object sender, MouseEventArgs e)
@@ -613,8 +615,9 @@ namespace IndyConfig_v4
                         tbHeader.Text = SlotsList.Slots[num].Header;
                         tbValue.Text = SlotsList.Slots[num].Scale;
 
-                        // A saved sensor that is no longer enabled is not applied, and the combo
-                        // box keeps its current selection. The TextChanged and
+                        // A saved first sensor that is no longer enabled is not applied, and the
+                        // combo box keeps its current selection; a second one that is missing or
+                        // no longer enabled shows as none. The TextChanged and
                         // SelectedIndexChanged handlers then write whatever is shown back into the
                         // slot.
                         if (SensorsList.IsEnabled(sensor1, false) == true)
@@ -635,6 +638,8 @@ namespace IndyConfig_v4
                                 rbMinus.Checked = true;
                             }
                         }
+                        else
+                            cbSensor2.SelectedIndex = 0;
                         break;
                 }
             }
