@@ -156,13 +156,13 @@ namespace IndyConfig_v4
                 if (currentLangPath == null)
                     throw new Exception("Localization file not found");
 
-                // Reuses fS; the lang.xml stream opened above is never closed once this
-                // reassignment happens, because finally only closes the last one.
+                // finally closes only the last stream, so lang.xml is closed before fS is reused.
+                fS.Close();
                 fS = File.OpenRead(currentLangPath);
                 XmlSerializer langDictSer = new XmlSerializer(typeof(SDictionary<string, string>));
                 localization = langDictSer.Deserialize(fS) as SDictionary<string, string>;
             }
-            catch(FileLoadException)
+            catch(FileNotFoundException)
             {
                 MessageBox.Show("Localization file not found", "Language init error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
@@ -214,9 +214,8 @@ namespace IndyConfig_v4
             Stream fS = null;
             try
             {
-                // OpenWrite does not truncate, so a shorter new XML leaves the tail of the old
-                // file behind.
-                fS = File.OpenWrite("lang.xml");
+                // Create truncates, so a shorter new XML leaves nothing of the old file behind.
+                fS = File.Create("lang.xml");
                 XmlSerializer langSettingsSer = new XmlSerializer(typeof(LangSettings));
                 langSettingsSer.Serialize(fS, langSettings);
                 return true;

@@ -40,5 +40,22 @@ namespace IndyConfig.Tests
             }
             Assert.Equal("en", Read<LangManager.LangSettings>("lang.xml").CurrentLang);
         }
+
+        [Fact]
+        public void ChangeWritesAShorterLangXmlWhole()
+        {
+            string saved = File.ReadAllText("lang.xml");
+            try
+            {
+                // A lang.xml longer than the one ChangeLang writes (another serializer's layout).
+                File.WriteAllText("lang.xml", saved.Replace("<LangsInfo>", "<!-- " + new string('x', 200) + " -->\n  <LangsInfo>"));
+                Assert.True(LangManager.ChangeLang("English"));
+                Assert.Equal("en", Read<LangManager.LangSettings>("lang.xml").CurrentLang);
+            }
+            finally
+            {
+                File.WriteAllText("lang.xml", saved);
+            }
+        }
     }
 }
