@@ -63,8 +63,8 @@ namespace IndyConfig_v4
         }
 
         /// <summary>
-        /// Deletes first so no leftover bytes remain after OpenWrite; every error is swallowed, so
-        /// a failed save is silent.
+        /// Deletes first so no leftover bytes remain after OpenWrite; an error is shown as on File →
+        /// Save.
         /// </summary>
         public static void SaveEventsInfo()
         {
@@ -76,8 +76,9 @@ namespace IndyConfig_v4
                 using (Stream fS = File.OpenWrite("Events.xml"))
                     EventsSer.Serialize(fS, ListOfEvents);
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message, LangManager.GetLocalString("HeadMain2"), MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 

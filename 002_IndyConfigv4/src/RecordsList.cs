@@ -88,7 +88,7 @@ namespace IndyConfig_v4
         public static void SaveMessagesInfo()
         {
 
-            // Any failure is swallowed, and the caller is not told that nothing was saved.
+            // A failure is shown as on File → Save.
             try
             {
                 // File.OpenWrite does not truncate, so without the delete a shorter XML would
@@ -99,7 +99,10 @@ namespace IndyConfig_v4
                 using (Stream str = File.OpenWrite("Messages.xml"))
                     xml.Serialize(str, ListOfRecord);
             }
-            catch { }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, LangManager.GetLocalString("HeadMain2"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
         /// <summary>
         /// Загрузка списка записей из файла

@@ -83,8 +83,9 @@ namespace IndyConfig_v4
                 using (Stream stream = File.OpenWrite("SRRT.xml"))
                     formatter.Serialize(stream, srrt);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message, LangManager.GetLocalString("HeadMain2"), MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 

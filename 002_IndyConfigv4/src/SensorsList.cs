@@ -142,8 +142,8 @@ namespace IndyConfig_v4
                 if (sensor is CANSensor) { DevicesList.CANSensors.Add(sensor as CANSensor); continue; }
 			}
 
-			// Any failure is swallowed and the caller gets no signal. The file path is relative to
-			// the current working directory.
+			// A failure is shown as on File → Save. The file path is relative to the current
+			// working directory.
 			try
 			{
 				// File.OpenWrite does not truncate, so without the delete a shorter new XML would
@@ -153,9 +153,9 @@ namespace IndyConfig_v4
 				using (Stream writer = File.OpenWrite("Sensors.xml"))
 					formatter.Serialize(writer, DevicesList);
 			}
-			catch
+			catch (Exception ex)
 			{
-
+				MessageBox.Show(ex.Message, LangManager.GetLocalString("HeadMain2"), MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 		}
 

@@ -86,8 +86,9 @@ namespace IndyConfig_v4
                         formatter.Serialize(stream, Slots);
 
                 }
-                catch (Exception )
+                catch (Exception ex)
                 {
+                    MessageBox.Show(ex.Message, LangManager.GetLocalString("HeadMain2"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
 
         }
