@@ -399,7 +399,7 @@ namespace IndyConfig_v4
             else if (e.TabPageIndex == 4)
                 srrtPage.RefreshSensorsInfo();
 
-            CurrentMenuIndex = menuTabControl.TabIndex;
+            CurrentMenuIndex = e.TabPageIndex;
         }
 
         /// <summary>

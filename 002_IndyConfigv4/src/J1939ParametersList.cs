@@ -33,7 +33,8 @@ namespace IndyConfig_v4
                 XmlSerializer formatter = new XmlSerializer(typeof(List<J1939Parameter>));
                 // Any failure, such as a missing file or bad XML, is ignored and the previous list
                 // is kept, which is null on the first call.
-                _paramsList = formatter.Deserialize(File.OpenRead("j1939_params.xml")) as List<J1939Parameter>;
+                using (Stream stream = File.OpenRead("j1939_params.xml"))
+                    _paramsList = formatter.Deserialize(stream) as List<J1939Parameter>;
             }
             catch
             {

@@ -85,14 +85,20 @@ namespace IndyConfig_v4
                     config = new SensorConfig(selected as CounterSensor);
 
                 if (config.ShowDialog() != DialogResult.OK)
+                {
+                    config.Dispose();
                     return;
+                }
                 result = (config as SensorConfig).sensor;
             }
             else
             {
                 config = new CANConfig(selected as CANSensor);
                 if (config.ShowDialog() != DialogResult.OK)
+                {
+                    config.Dispose();
                     return;
+                }
                 result = (config as CANConfig).sensor;
             }
 

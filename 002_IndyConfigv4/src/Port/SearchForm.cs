@@ -40,7 +40,7 @@ namespace IndyConfig_v4.Port
         /// </summary>
         private void bgSearcher_DoWork(object sender, DoWorkEventArgs e)
         {
-            byte start = byte.Parse(tbCurrentID.Text);
+            byte start = byte.Parse((string)e.Argument);
             Options.Options o = new Options.Options(PortName, ReadTimeout, start);
             // A byte is always <= 255, so the loop ends only through a break. The MaxValue check
             // in the catch is what stops the scan.
@@ -118,7 +118,7 @@ namespace IndyConfig_v4.Port
             btStop.Visible = true;
             // While the scan runs, the box changes only through progress reports.
             tbCurrentID.ReadOnly = true;
-            bgSearcher.RunWorkerAsync();
+            bgSearcher.RunWorkerAsync(tbCurrentID.Text);
         }
 
         private void btOK_Click(object sender, EventArgs e)
