@@ -51,7 +51,7 @@ namespace IndyConfig_v4
             tbOffset.Text = s.Offset.ToString();
             tbTout.Text = s.Tout.ToString();
 
-            J1939ParametersList.IntitParamsList(); 
+            J1939ParametersList.InitParamsList(); 
             if (J1939ParametersList.ParamsCount > 0)
             {
                 foreach (J1939ParametersList.J1939Parameter par in J1939ParametersList.ParamsList)

@@ -238,7 +238,7 @@ namespace IndyConfig_v4
             FilesRW rw = new FilesRW(ConfigFileType.SnifferFile, null);
             int PGN = 0;
 
-            J1939ParametersList.IntitParamsList();
+            J1939ParametersList.InitParamsList();
             // The lambda captures the local PGN, so each FindAll matches the value assigned last.
             Predicate<J1939ParametersList.J1939Parameter> pred = (J1939ParametersList.J1939Parameter p) => { return p.PGN == PGN; };
 

@@ -37,6 +37,6 @@ namespace IndyConfig_v4
     {
         public string Expression;
         public string Reaction;
-        public string Multy;
+        public string Mult;
     }
 }

@@ -177,7 +177,7 @@ namespace IndyConfig_v4
                 // the local decimal separator.
                 h.Expression = e.Expression.Replace("}", ">=").Replace("{", "<=").Replace(",", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator).Replace(".", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);
                 // Mult 0 means the event fires once; any other value means repeated.
-                h.Multy = e.Mult == 0 ? LangManager.GetLocalString("PEventsMultOnce") : LangManager.GetLocalString("PEventsMultMult");
+                h.Mult = e.Mult == 0 ? LangManager.GetLocalString("PEventsMultOnce") : LangManager.GetLocalString("PEventsMultMult");
                 h.Reaction = GetReactionHumanNameByName(e.Reaction);
                 res.Add(h);
             }

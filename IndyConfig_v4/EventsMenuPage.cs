@@ -28,7 +28,7 @@ namespace IndyConfig_v4
         {
             tableEvents.Rows.Clear();
             foreach (HumanEvent h in EventsList.GetEventsDesc())
-                tableEvents.Rows.Add(new object[] { h.Expression, h.Reaction, h.Multy });
+                tableEvents.Rows.Add(new object[] { h.Expression, h.Reaction, h.Mult });
         }
 
         private void btAdd_Click(object sender, EventArgs e)

@@ -195,10 +195,10 @@ namespace IndyConfig_v4
                 SRRTPage.Controls.Add(srrtPage);
                 srrtPage.LoadSRRTInfo();
 
-                canPage = new CANMenuPage(CkeckBusy);                
+                canPage = new CANMenuPage(CheckBusy);                
                 CANPage.Controls.Add(canPage);
 
-                currentsPage = new CurrentsMenuPage(CkeckBusy);
+                currentsPage = new CurrentsMenuPage(CheckBusy);
                 CurrentValuesPage.Controls.Add(currentsPage);
 
             }
@@ -252,13 +252,13 @@ namespace IndyConfig_v4
 
             // All checks run before the folder dialog, so nothing is written when one of them
             // fails.
-            if (!SensorsList.CkeckSensors())
+            if (!SensorsList.CheckSensors())
                 return;
 
             if (!SlotsList.CheckSlots())
                 return;
 
-            if (!srrtPage.CkeckSRRT())
+            if (!srrtPage.CheckSRRT())
                 return;
 
             FolderBrowserDialog dialog = new FolderBrowserDialog();
@@ -423,7 +423,7 @@ namespace IndyConfig_v4
         /// True while the worker, the current-values page or the CAN page is using the port. Both
         /// pages receive this method as a delegate so they can query the same state.
         /// </summary>
-        private bool CkeckBusy()
+        private bool CheckBusy()
         {
             return (RWFileWorker.IsBusy || currentsPage.IsBusy() || canPage.isBusy);
         }
@@ -442,7 +442,7 @@ namespace IndyConfig_v4
         private void btRead_Click(object sender, EventArgs e)
         {
             // Refused while any port user is busy, not only the worker.
-            if (CkeckBusy())
+            if (CheckBusy())
             {
                 MessageBox.Show(LangManager.GetLocalString("MesCurr1"), Resources.MyName, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
@@ -471,7 +471,7 @@ namespace IndyConfig_v4
         /// </summary>
         private void btWrite_Click(object sender, EventArgs e)
         {
-            if (CkeckBusy())
+            if (CheckBusy())
             {
                 MessageBox.Show(LangManager.GetLocalString("MesCurr1"), Resources.MyName, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
@@ -479,13 +479,13 @@ namespace IndyConfig_v4
 
             // The order is local checks, version, CAN check, then password, so the password is
             // asked only when the write would go ahead.
-            if (!SensorsList.CkeckSensors())
+            if (!SensorsList.CheckSensors())
                 return;
 
             if (!SlotsList.CheckSlots())
                 return;
 
-            if (!srrtPage.CkeckSRRT())
+            if (!srrtPage.CheckSRRT())
                 return;
 
             ushort version;

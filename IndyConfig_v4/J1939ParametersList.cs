@@ -26,7 +26,7 @@ namespace IndyConfig_v4
         /// </summary>
         public static List<J1939Parameter> ParamsList { get { return _paramsList; } }
 
-        public static void IntitParamsList()
+        public static void InitParamsList()
         {
             try
             {

@@ -121,7 +121,7 @@ namespace IndyConfig_v4
             private Label lbSensor1;
             private Label lbSensor2;
             private Label lbValue;
-            private ComboBox cbMenyType;
+            private ComboBox cbMenuType;
             private ComboBox cbSensor1;
             private ComboBox cbSensor2;
             private TextBox tbHeader;
@@ -142,7 +142,7 @@ namespace IndyConfig_v4
                 lbSensor1 = new Label();
                 lbSensor2 = new Label();
                 lbValue = new Label();
-                cbMenyType = new ComboBox();
+                cbMenuType = new ComboBox();
                 cbSensor1 = new ComboBox();
                 cbSensor2 = new ComboBox();
                 tbHeader = new TextBox();
@@ -210,20 +210,20 @@ namespace IndyConfig_v4
                 this.lbValue.Size = new Size(73, 16);
                 this.lbValue.Text = LangManager.GetLocalString("PMenuUnit");
                 //
-                // cbMenyType
+                // cbMenuType
                 //
-                this.cbMenyType.DropDownStyle = ComboBoxStyle.DropDownList;
-                this.cbMenyType.Location = new Point(257, 15);
-                this.cbMenyType.Size = new Size(156, 21);
-                this.cbMenyType.TabIndex = 0;
-                this.cbMenyType.TabStop = true;
-                this.cbMenyType.Items.Add(LangManager.GetLocalString("PMenuTypeNone"));
-                this.cbMenyType.Items.Add(LangManager.GetLocalString("PMenuTypeRegular"));
-                this.cbMenyType.Items.Add(LangManager.GetLocalString("PMenuTypeArchive"));
-                this.cbMenyType.Items.Add(LangManager.GetLocalString("PMenuTypeService"));
-                this.cbMenyType.Items.Add(LangManager.GetLocalString("PMenuTypeClock"));
-                this.cbMenyType.SelectedIndex = 0;
-                this.cbMenyType.SelectedIndexChanged += cbMenyType_SelectedIndexChanged;
+                this.cbMenuType.DropDownStyle = ComboBoxStyle.DropDownList;
+                this.cbMenuType.Location = new Point(257, 15);
+                this.cbMenuType.Size = new Size(156, 21);
+                this.cbMenuType.TabIndex = 0;
+                this.cbMenuType.TabStop = true;
+                this.cbMenuType.Items.Add(LangManager.GetLocalString("PMenuTypeNone"));
+                this.cbMenuType.Items.Add(LangManager.GetLocalString("PMenuTypeRegular"));
+                this.cbMenuType.Items.Add(LangManager.GetLocalString("PMenuTypeArchive"));
+                this.cbMenuType.Items.Add(LangManager.GetLocalString("PMenuTypeService"));
+                this.cbMenuType.Items.Add(LangManager.GetLocalString("PMenuTypeClock"));
+                this.cbMenuType.SelectedIndex = 0;
+                this.cbMenuType.SelectedIndexChanged += cbMenuType_SelectedIndexChanged;
                 //
                 // cbSensor1
                 //
@@ -307,7 +307,7 @@ namespace IndyConfig_v4
                 this.Controls.Add(this.lbSensor1);
                 this.Controls.Add(this.lbSensor2);
                 this.Controls.Add(this.lbValue);
-                this.Controls.Add(this.cbMenyType);
+                this.Controls.Add(this.cbMenuType);
                 this.Controls.Add(this.cbSensor1);
                 this.Controls.Add(this.cbSensor2);
                 this.Controls.Add(this.tbHeader);
@@ -387,7 +387,7 @@ namespace IndyConfig_v4
                 setPreviewValue(valueText);
             }
 
-            private void cbMenyType_SelectedIndexChanged(object sender, EventArgs e)
+            private void cbMenuType_SelectedIndexChanged(object sender, EventArgs e)
             {
                 if ((sender as ComboBox).Text == LangManager.GetLocalString("PMenuTypeNone"))
                 {
@@ -418,7 +418,7 @@ namespace IndyConfig_v4
                 else if ((sender as ComboBox).Text == LangManager.GetLocalString("PMenuTypeService"))
                 {
                     pbMenuImage.BackgroundImage = MenuIcons.GetServiceIcon();
-                    SlotsList.Slots[SlotNum].SetSerice();
+                    SlotsList.Slots[SlotNum].SetService();
                     DisableMenuElems();
                 }
                 else if ((sender as ComboBox).Text == LangManager.GetLocalString("PMenuTypeClock"))
@@ -495,7 +495,7 @@ namespace IndyConfig_v4
             //проверка слота до перехода на новый слот
             public bool CheckSlot()
             {
-                if((cbMenyType.Text == LangManager.GetLocalString("PMenuTypeRegular")) && (pbMenuImage.BackgroundImage == null))
+                if((cbMenuType.Text == LangManager.GetLocalString("PMenuTypeRegular")) && (pbMenuImage.BackgroundImage == null))
                 {
                     MessageBox.Show(LangManager.GetLocalString("MesMenu1"), LangManager.GetLocalString("HeadMenu1"), MessageBoxButtons.OK, MessageBoxIcon.Hand); 
                     return false;
@@ -583,25 +583,25 @@ namespace IndyConfig_v4
                     // Setting the type to none fires the type handler, which clears the stored
                     // slot and resets every control, unless "none" is already selected, since the
                     // index does not change then.
-                    cbMenyType.Text = LangManager.GetLocalString("PMenuTypeNone");
+                    cbMenuType.Text = LangManager.GetLocalString("PMenuTypeNone");
                     return;
                 }
                 switch (SlotsList.Slots[num].Type)
                 {
                     case SlotType.ARCHIVE:
-                        cbMenyType.Text = LangManager.GetLocalString("PMenuTypeArchive");
+                        cbMenuType.Text = LangManager.GetLocalString("PMenuTypeArchive");
                         // Non-regular slots store a single space as header and unit, so each text
                         // box holds a non-empty value rather than the empty string.
                         tbHeader.Text = " ";
                         tbValue.Text = " ";
                         break;
                     case SlotType.CLOCK:
-                        cbMenyType.Text = LangManager.GetLocalString("PMenuTypeClock");
+                        cbMenuType.Text = LangManager.GetLocalString("PMenuTypeClock");
                         tbHeader.Text = " ";
                         tbValue.Text = " ";
                         break;
                     case SlotType.SERVICE:
-                        cbMenyType.Text = LangManager.GetLocalString("PMenuTypeService");
+                        cbMenuType.Text = LangManager.GetLocalString("PMenuTypeService");
                         tbHeader.Text = " ";
                         tbValue.Text = " ";
                         break;
@@ -610,7 +610,7 @@ namespace IndyConfig_v4
                         string sensor2 = SlotsList.Slots[num].SensorName2;
                         string operation = SlotsList.Slots[num].SensorsOperation;
 
-                        cbMenyType.Text = LangManager.GetLocalString("PMenuTypeRegular");
+                        cbMenuType.Text = LangManager.GetLocalString("PMenuTypeRegular");
                         pbMenuImage.BackgroundImage = MenuIcons.GetDirectIcon(SlotsList.Slots[num].SlotIconNumber);
                         tbHeader.Text = SlotsList.Slots[num].Header;
                         tbValue.Text = SlotsList.Slots[num].Scale;

@@ -32,7 +32,7 @@ namespace IndyConfig_v4
 
         /// <summary>
         /// Shows the stored state. The combo is rebuilt from the enabled sensors; a stored sensor
-        /// that is not listed leaves the combo empty but stays stored, so CkeckSRRT reports it.
+        /// that is not listed leaves the combo empty but stays stored, so CheckSRRT reports it.
         /// </summary>
         private void ShowSRRT()
         {
@@ -92,7 +92,7 @@ namespace IndyConfig_v4
         /// <summary>
         /// A used SRRT must have its sensor enabled.
         /// </summary>
-        public bool CkeckSRRT()
+        public bool CheckSRRT()
         {
             if (srrt.InUse && !SensorsList.IsEnabled(srrt.SensorName, false))
             {

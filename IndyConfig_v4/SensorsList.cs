@@ -288,7 +288,7 @@ namespace IndyConfig_v4
 		/// Проверить все датчики на соответствие правилу: "Если в использовании - сконфигурирован"
 		/// </summary>
 		/// <returns>Совсем(!) всё корректно?</returns>
-		public static bool CkeckSensors()
+		public static bool CheckSensors()
 		{
 			List<string> BadSensors = new List<string>();//Список неправильно настроенных датчиков
 

@@ -98,7 +98,7 @@ namespace IndyConfig_v4
             this.InUse = true;
         }
 
-        public void SetSerice()
+        public void SetService()
         {
             this.Clear();
             this.SlotIconNumber = 1;

@@ -38,7 +38,7 @@ namespace IndyConfig_v4.Options
             {
                 // Port.Port.PortID is not changed here: the caller does not refresh the status
                 // line after this dialog.
-                opt.ChangeMdID(id);
+                opt.ChangeMBID(id);
             }
             catch (Exception ex)//ошибка
             {

@@ -43,7 +43,7 @@ namespace IndyConfig_v4.Options
                 ushort newPass = ushort.Parse(tbNewPass.Text);
 
                 Options opt = new Options(portName, readTimeout, modbusID);
-                opt.CkeckPass(oldPass);
+                opt.CheckPass(oldPass);
                 opt.SetNewPass(newPass);
             }
             catch (SlaveException ex)

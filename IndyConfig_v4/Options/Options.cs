@@ -61,7 +61,7 @@ namespace IndyConfig_v4.Options
             this.ID = id;
         }
 
-        public void CkeckPass(ushort pass)
+        public void CheckPass(ushort pass)
         {
             try
             {
@@ -174,7 +174,7 @@ namespace IndyConfig_v4.Options
             }
         }
 
-        public void ChangeMdID(byte id)
+        public void ChangeMBID(byte id)
         {
             try
             {

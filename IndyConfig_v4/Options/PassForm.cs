@@ -116,7 +116,7 @@ namespace IndyConfig_v4.Options
 				// Checked here so an empty box shows a localized message instead of the
 				// FormatException text from ushort.Parse.
 				if (tbPass.Text == "") throw new Exception(LangManager.GetLocalString("MesPass1"));
-				opt.CkeckPass(ushort.Parse(tbPass.Text));
+				opt.CheckPass(ushort.Parse(tbPass.Text));
 			}
 			catch (SlaveException ex)
 			{

@@ -56,7 +56,7 @@ namespace IndyConfig_v4.Port
                     
                     o.ID = start;
                     // Only the absence of an exception counts as a found device.
-                    o.CkeckPass(1987);
+                    o.CheckPass(1987);
                     e.Result = "Найдено устройство с ID " + start.ToString();
                     break;
                 }

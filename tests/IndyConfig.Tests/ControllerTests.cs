@@ -48,9 +48,9 @@ namespace IndyConfig.Tests
         public void WrongPasswordIsRefusedWithCode3()
         {
             Options options = TestSetup.DeviceOptions();
-            SlaveException refused = Assert.Throws<SlaveException>(() => options.CkeckPass(1234));
+            SlaveException refused = Assert.Throws<SlaveException>(() => options.CheckPass(1234));
             Assert.Equal(3, refused.SlaveExceptionCode);
-            options.CkeckPass(1111);
+            options.CheckPass(1111);
         }
 
         [Fact]
@@ -69,16 +69,16 @@ namespace IndyConfig.Tests
         public void NewPasswordReplacesTheOldOne()
         {
             Options options = TestSetup.DeviceOptions();
-            options.CkeckPass(1111);
+            options.CheckPass(1111);
             options.SetNewPass(2468);
-            Assert.Equal(3, Assert.Throws<SlaveException>(() => options.CkeckPass(1111)).SlaveExceptionCode);
-            options.CkeckPass(2468);
+            Assert.Equal(3, Assert.Throws<SlaveException>(() => options.CheckPass(1111)).SlaveExceptionCode);
+            options.CheckPass(2468);
         }
 
         [Fact]
         public void DeviceAnswersAtItsNewId()
         {
-            TestSetup.DeviceOptions().ChangeMdID(5);
+            TestSetup.DeviceOptions().ChangeMBID(5);
             Assert.Throws<Exception>(() => FilesRW.GetVersion());
             IndyConfig_v4.Port.Port.PortID = 5;
             Assert.Equal(0x0510, FilesRW.GetVersion());

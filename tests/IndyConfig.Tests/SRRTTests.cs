@@ -48,7 +48,7 @@ namespace IndyConfig.Tests
             Assert.Equal(srrt, loaded.GetSRRTFile());
             Assert.Equal(LangManager.GetLocalString("SF2"), loaded.Controls["cbSensor"].Text);
             Assert.Equal(slots, SlotsList.GetSlotsFile());
-            Assert.True(loaded.CkeckSRRT());
+            Assert.True(loaded.CheckSRRT());
         }
 
         [Fact]
