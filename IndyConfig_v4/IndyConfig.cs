@@ -28,7 +28,7 @@ namespace IndyConfig_v4
         }
 
         //Данные SRRT, дописываемые к файлу слотов при записи в фоне
-        string bgHint = "";
+        string srrtFile = "";
         #endregion
 
         private MenuTabControl menuTabControl;      //контрол меню (слоты)
@@ -43,7 +43,7 @@ namespace IndyConfig_v4
         /// Starts at 0, matching the menu tab selected at startup, so the slot check applies on the
         /// first switch.
         /// </summary>
-        private int CurrentMenuIndex;
+        private int CurrentTabIndex;
         #endregion
 
         #region designer members
@@ -385,7 +385,7 @@ namespace IndyConfig_v4
         {
             // Leaving the menu tab is cancelled while its current slot fails the check, which
             // keeps the user on that tab.
-            if (CurrentMenuIndex == 0)
+            if (CurrentTabIndex == 0)
                 if (!menuTabControl.CheckCurrentSlot())
                 {
                     e.Cancel = true;
@@ -399,7 +399,7 @@ namespace IndyConfig_v4
             else if (e.TabPageIndex == 4)
                 srrtPage.RefreshSensorsInfo();
 
-            CurrentMenuIndex = e.TabPageIndex;
+            CurrentTabIndex = e.TabPageIndex;
         }
 
         /// <summary>
@@ -515,7 +515,7 @@ namespace IndyConfig_v4
 
             // The SRRT text is taken here on the UI thread. The worker appends this captured
             // string to the slots file and does not call into the page.
-            bgHint = srrtPage.GetSRRTFile();
+            srrtFile = srrtPage.GetSRRTFile();
             RWParams param = new RWParams { Command = "write", Version = version };
             RWFileWorker.RunWorkerAsync(param);
         }
@@ -626,7 +626,7 @@ namespace IndyConfig_v4
                     str = SlotsList.GetSlotsFile();
                     // The slots file sent to the device is the slot list followed by the SRRT
                     // text, the same layout as slots.ini saved to disk.
-                    str += bgHint;
+                    str += srrtFile;
                     rw = new FilesRW(ConfigFileType.SlotsFile, RWFileWorker);
                     rw.WriteFile(str);
 
@@ -736,10 +736,10 @@ namespace IndyConfig_v4
                 return;
             }
 
-            Options.Options sms = GetOptions();
+            Options.Options options = GetOptions();
             try
             {
-                sms.ClearImpCounters();
+                options.ClearImpCounters();
                 MessageBox.Show(LangManager.GetLocalString("MesID3"), LangManager.GetLocalString("HeadMain5"), MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
             catch (Exception ex)
@@ -768,10 +768,10 @@ namespace IndyConfig_v4
                 return;
             }
 
-            Options.Options sms = GetOptions();
+            Options.Options options = GetOptions();
             try
             {
-                sms.ClearTimeCounters();
+                options.ClearTimeCounters();
                 MessageBox.Show(LangManager.GetLocalString("MesID3"), LangManager.GetLocalString("HeadMain5"), MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
             catch (Exception ex)
@@ -795,10 +795,10 @@ namespace IndyConfig_v4
                 return;
             }
 
-            Options.Options sms = GetOptions();
+            Options.Options options = GetOptions();
             try
             {
-                sms.RebootDevice();
+                options.RebootDevice();
                 MessageBox.Show(LangManager.GetLocalString("MesID3"), LangManager.GetLocalString("HeadMain7"), MessageBoxButtons.OK, MessageBoxIcon.None);
             }
             catch (Exception ex)
@@ -827,7 +827,7 @@ namespace IndyConfig_v4
                 return;
             }
 
-            Options.Options sms = GetOptions();
+            Options.Options options = GetOptions();
             try
             {
                 // The version is checked after the password. Below 0x500 the command is refused
@@ -836,7 +836,7 @@ namespace IndyConfig_v4
                 if (version < 0x500)
                     throw new Exception(LangManager.GetLocalString("SniffVerError"));
 
-                sms.SetSniffMode(true);
+                options.SetSniffMode(true);
                 MessageBox.Show(LangManager.GetLocalString("SniffRebootinfo"), Resources.MyName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
             catch (Exception ex)
@@ -852,14 +852,14 @@ namespace IndyConfig_v4
                 return;
             }
 
-            Options.Options sms = GetOptions();
+            Options.Options options = GetOptions();
             try
             {
                 ushort version = FilesRW.GetVersion();
                 if (version < 0x500)
                     throw new Exception(LangManager.GetLocalString("SniffVerError"));
 
-                sms.SetSniffMode(false);
+                options.SetSniffMode(false);
                 MessageBox.Show(LangManager.GetLocalString("SniffRebootinfo"), Resources.MyName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
             catch (Exception ex)

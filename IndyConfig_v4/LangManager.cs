@@ -19,7 +19,7 @@ namespace IndyConfig_v4
         /// item/key/value elements.
         /// </summary>
         [XmlRoot("Dictionary")]
-        public class SDictionary<TKey, TValue>
+        public class SerializableDictionary<TKey, TValue>
             : Dictionary<TKey, TValue>, IXmlSerializable
         {
             #region IXmlSerializable Members
@@ -128,7 +128,7 @@ namespace IndyConfig_v4
 
         private static LangSettings langSettings;
 
-        private static SDictionary<string, string> localization;
+        private static SerializableDictionary<string, string> localization;
 
         /// <summary>
         /// Any failure is shown in a message box and not rethrown, so localization can stay null
@@ -159,8 +159,8 @@ namespace IndyConfig_v4
                 // finally closes only the last stream, so lang.xml is closed before fS is reused.
                 fS.Close();
                 fS = File.OpenRead(currentLangPath);
-                XmlSerializer langDictSer = new XmlSerializer(typeof(SDictionary<string, string>));
-                localization = langDictSer.Deserialize(fS) as SDictionary<string, string>;
+                XmlSerializer langDictSer = new XmlSerializer(typeof(SerializableDictionary<string, string>));
+                localization = langDictSer.Deserialize(fS) as SerializableDictionary<string, string>;
             }
             catch(FileNotFoundException)
             {

@@ -29,8 +29,8 @@ namespace IndyConfig.Tests
                 LangManager.LangSettings settings = Read<LangManager.LangSettings>("lang.xml");
                 Assert.Equal("ru", settings.CurrentLang);
                 string path = settings.LangsInfo.Select(l => l.GetPath(settings.CurrentLang)).First(p => p != null);
-                var russian = Read<LangManager.SDictionary<string, string>>(path);
-                var english = Read<LangManager.SDictionary<string, string>>("lang_en.xml");
+                var russian = Read<LangManager.SerializableDictionary<string, string>>(path);
+                var english = Read<LangManager.SerializableDictionary<string, string>>("lang_en.xml");
                 Assert.Equal(english.Keys.OrderBy(k => k), russian.Keys.OrderBy(k => k));
                 Assert.Equal("Идентификатор", russian["SniffFileID"]);
             }
