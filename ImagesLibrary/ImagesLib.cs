@@ -41,48 +41,39 @@ namespace ImagesLibrary
         {
             InitializeComponent();
 
-            try
-            {
-                // Each getter call loads a fresh Bitmap from the resource manager, so these arrays
-                // hold the only instances this control keeps; index order is the contract callers
-                // use to pick an icon.
-                Images[0] = ImagesLibrary.Properties.Resource.Pen;
-                Images[1] = ImagesLibrary.Properties.Resource.Service;
-                Images[2] = ImagesLibrary.Properties.Resource.Clock;
-                Images[3] = ImagesLibrary.Properties.Resource.Kolonka1;
-                Images[4] = ImagesLibrary.Properties.Resource.Kolonka2;
-                Images[5] = ImagesLibrary.Properties.Resource.Kolonka3;
-                Images[6] = ImagesLibrary.Properties.Resource.Kolonka4;
-                Images[7] = ImagesLibrary.Properties.Resource.Sum;
-                Images[8] = ImagesLibrary.Properties.Resource._1;
-                Images[9] = ImagesLibrary.Properties.Resource._2;
-                Images[10] = ImagesLibrary.Properties.Resource.Road;
-                Images[11] = ImagesLibrary.Properties.Resource.Speed;
-                Images[12] = ImagesLibrary.Properties.Resource.Crane;
+            // Each getter call loads a fresh Bitmap from the resource manager, so these arrays
+            // hold the only instances this control keeps; index order is the contract callers
+            // use to pick an icon.
+            Images[0] = ImagesLibrary.Properties.Resource.Pen;
+            Images[1] = ImagesLibrary.Properties.Resource.Service;
+            Images[2] = ImagesLibrary.Properties.Resource.Clock;
+            Images[3] = ImagesLibrary.Properties.Resource.Kolonka1;
+            Images[4] = ImagesLibrary.Properties.Resource.Kolonka2;
+            Images[5] = ImagesLibrary.Properties.Resource.Kolonka3;
+            Images[6] = ImagesLibrary.Properties.Resource.Kolonka4;
+            Images[7] = ImagesLibrary.Properties.Resource.Sum;
+            Images[8] = ImagesLibrary.Properties.Resource._1;
+            Images[9] = ImagesLibrary.Properties.Resource._2;
+            Images[10] = ImagesLibrary.Properties.Resource.Road;
+            Images[11] = ImagesLibrary.Properties.Resource.Speed;
+            Images[12] = ImagesLibrary.Properties.Resource.Crane;
 
-                // Slot i here must hold the highlighted twin of Images[i]; callers swap between
-                // the two arrays by the same index, so both lists must keep the same order and
-                // length.
-                InverseImages[0] = ImagesLibrary.Properties.Resource.Pen_In;
-                InverseImages[1] = ImagesLibrary.Properties.Resource.Service_In;
-                InverseImages[2] = ImagesLibrary.Properties.Resource.Clock_In;
-                InverseImages[3] = ImagesLibrary.Properties.Resource.Kolonka1_In;
-                InverseImages[4] = ImagesLibrary.Properties.Resource.Kolonka2_In;
-                InverseImages[5] = ImagesLibrary.Properties.Resource.Kolonka3_In;
-                InverseImages[6] = ImagesLibrary.Properties.Resource.Kolonka4_In;
-                InverseImages[7] = ImagesLibrary.Properties.Resource.Sum_In;
-                InverseImages[8] = ImagesLibrary.Properties.Resource._1_In;
-                InverseImages[9] = ImagesLibrary.Properties.Resource._2_In;
-                InverseImages[10] = ImagesLibrary.Properties.Resource.Road_In;
-                InverseImages[11] = ImagesLibrary.Properties.Resource.Speed_In;
-                InverseImages[12] = ImagesLibrary.Properties.Resource.Crane_In;
-             
-
-            }
-            catch (Exception)
-            {
-                throw;
-            }
+            // Slot i here must hold the highlighted twin of Images[i]; callers swap between
+            // the two arrays by the same index, so both lists must keep the same order and
+            // length.
+            InverseImages[0] = ImagesLibrary.Properties.Resource.Pen_In;
+            InverseImages[1] = ImagesLibrary.Properties.Resource.Service_In;
+            InverseImages[2] = ImagesLibrary.Properties.Resource.Clock_In;
+            InverseImages[3] = ImagesLibrary.Properties.Resource.Kolonka1_In;
+            InverseImages[4] = ImagesLibrary.Properties.Resource.Kolonka2_In;
+            InverseImages[5] = ImagesLibrary.Properties.Resource.Kolonka3_In;
+            InverseImages[6] = ImagesLibrary.Properties.Resource.Kolonka4_In;
+            InverseImages[7] = ImagesLibrary.Properties.Resource.Sum_In;
+            InverseImages[8] = ImagesLibrary.Properties.Resource._1_In;
+            InverseImages[9] = ImagesLibrary.Properties.Resource._2_In;
+            InverseImages[10] = ImagesLibrary.Properties.Resource.Road_In;
+            InverseImages[11] = ImagesLibrary.Properties.Resource.Speed_In;
+            InverseImages[12] = ImagesLibrary.Properties.Resource.Crane_In;
         }
         //---------------------------------------------------------------------------
         /// <summary> 

@@ -65,11 +65,6 @@ namespace IndyConfig_v4
                 // only after the confirmation above.
                 master.WriteSingleRegister(deviceId, 21, (ushort)(mode ? 1 : 0));
             }
-            catch (Exception)
-            {
-                //Ошибки
-                throw;
-            }
             finally
             {
                 //Освобождение ресурсов

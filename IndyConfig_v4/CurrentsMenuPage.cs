@@ -74,15 +74,11 @@ namespace IndyConfig_v4
             {
                 throw new Exception(LangManager.GetLocalString("NoAnswerError"));
             }
-            catch (Exception)
-            {
-                throw;
-            }
             finally
             {
                 try
                 {
-                    if ((port != null))
+                    if (port != null)
                         port.Close();
                 }
                 catch

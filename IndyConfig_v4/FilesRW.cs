@@ -57,15 +57,11 @@ namespace IndyConfig_v4
             {
                 throw new Exception(LangManager.GetLocalString("NoAnswerError"));
             }
-            catch (Exception)
-            {
-                throw;
-            }
             finally
             {
                 try
                 {
-                    if ((port != null))
+                    if (port != null)
                         port.Close();
                 }
                 catch
@@ -98,15 +94,11 @@ namespace IndyConfig_v4
             {
                 throw new Exception(LangManager.GetLocalString("NoAnswerError"));
             }
-            catch (Exception)
-            {
-                throw;
-            }
             finally
             {
                 try
                 {
-                    if ((port != null))
+                    if (port != null)
                         port.Close();
                 }
                 catch

@@ -167,46 +167,37 @@ namespace IndyConfig_v4
         /// </summary>
         private void IndyConfig_Load(object sender, EventArgs e)
         {
-            try
-            {
-                lbStatusInfo.Text = String.Format(LangManager.GetLocalString("StatusString"), Port.Port.PortName, Port.Port.PortTimeout, Port.Port.PortID);
-                SensorsList.LoadSensorsInfo();
-                SlotsList.LoadSlotsInfo();
-                EventsList.LoadEventsInfo();
-                RecordsList.LoadMessagesInfo();
+            lbStatusInfo.Text = String.Format(LangManager.GetLocalString("StatusString"), Port.Port.PortName, Port.Port.PortTimeout, Port.Port.PortID);
+            SensorsList.LoadSensorsInfo();
+            SlotsList.LoadSlotsInfo();
+            EventsList.LoadEventsInfo();
+            RecordsList.LoadMessagesInfo();
 
-                menuTabControl = new MenuTabControl();
-                MenuPage.Controls.Add(menuTabControl);
-                // previewBox belongs to menuTabControl but is added to MenuPage as a separate
-                // child.
-                MenuPage.Controls.Add(menuTabControl.previewBox);
-                menuTabControl.LoadSlots();
+            menuTabControl = new MenuTabControl();
+            MenuPage.Controls.Add(menuTabControl);
+            // previewBox belongs to menuTabControl but is added to MenuPage as a separate
+            // child.
+            MenuPage.Controls.Add(menuTabControl.previewBox);
+            menuTabControl.LoadSlots();
 
-                iconslayout = new IconsLayout();
-                MenuPage.Controls.Add(iconslayout);
+            iconslayout = new IconsLayout();
+            MenuPage.Controls.Add(iconslayout);
 
-                sensorsPage = new SensorsMenuPage();
-                SensorsPage.Controls.Add(sensorsPage);
+            sensorsPage = new SensorsMenuPage();
+            SensorsPage.Controls.Add(sensorsPage);
 
-                eventsPage = new EventsMenuPage();
-                EventsPage.Controls.Add(eventsPage);
+            eventsPage = new EventsMenuPage();
+            EventsPage.Controls.Add(eventsPage);
 
-                srrtPage = new SRRTMenuPage();
-                SRRTPage.Controls.Add(srrtPage);
-                srrtPage.LoadSRRTInfo();
+            srrtPage = new SRRTMenuPage();
+            SRRTPage.Controls.Add(srrtPage);
+            srrtPage.LoadSRRTInfo();
 
-                canPage = new CANMenuPage(CheckBusy);                
-                CANPage.Controls.Add(canPage);
+            canPage = new CANMenuPage(CheckBusy);                
+            CANPage.Controls.Add(canPage);
 
-                currentsPage = new CurrentsMenuPage(CheckBusy);
-                CurrentValuesPage.Controls.Add(currentsPage);
-
-            }
-            catch (Exception)
-            {
-                // throw; rethrows with the original stack trace.
-                throw;
-            }
+            currentsPage = new CurrentsMenuPage(CheckBusy);
+            CurrentValuesPage.Controls.Add(currentsPage);
         }
 
         /// <summary>

@@ -47,8 +47,7 @@ namespace IndyConfig_v4
         /// <returns>Текст параметров датчика</returns>
         public virtual String GetText()
         {
-            String resultStr = null;
-            resultStr = String.Format("[{0}]\r\n", SensorName);
+            String resultStr = String.Format("[{0}]\r\n", SensorName);
             resultStr += String.Format("D={0}\r\n", DeviceName);
             resultStr += String.Format("DF={0}\r\n", DataFuncName);
             resultStr += String.Format("PF={0}\r\n", PhysFuncName);
@@ -174,10 +173,8 @@ namespace IndyConfig_v4
                 {
                     // Point i sits after the three header fields. For example, i = 2 reads vals[7]
                     // as X and vals[8] as Y.
-                    Single tmpX = Single.Parse(vals[3 + i * 2]);
-                    Single tmpY = Single.Parse(vals[3 + i * 2 + 1]);
-                    ScaleX[i] = tmpX;
-                    ScaleY[i] = tmpY;
+                    ScaleX[i] = Single.Parse(vals[3 + i * 2]);
+                    ScaleY[i] = Single.Parse(vals[3 + i * 2 + 1]);
                 }
                 // InUse is set only when every field has parsed. Any failure above falls into the
                 // catch, which resets the sensor to unused and empty.
@@ -275,10 +272,8 @@ namespace IndyConfig_v4
                 ScaleY = new Single[TableSize];
                 for (int i = 0; i < TableSize; i++)
                 {
-                    Single tmpX = Single.Parse(vals[3 + i * 2]);
-                    Single tmpY = Single.Parse(vals[3 + i * 2 + 1]);
-                    ScaleX[i] = tmpX;
-                    ScaleY[i] = tmpY;
+                    ScaleX[i] = Single.Parse(vals[3 + i * 2]);
+                    ScaleY[i] = Single.Parse(vals[3 + i * 2 + 1]);
                 }
                 InUse = true;
             }
@@ -406,9 +401,7 @@ namespace IndyConfig_v4
         {
             String resultStr = base.GetText();
             resultStr += String.Format("Dd={0};{1};{2};\r\n", Channel, NumLowLevel, NumHighLevel);
-            // The format arguments have no placeholders in the string, so this always writes
-            // "Pd=0;".
-            resultStr += String.Format("Pd=0;\r\n", 0, UInt32.MaxValue);
+            resultStr += "Pd=0;\r\n";
             resultStr += "OD=1\r\n";
             return resultStr;
         }
@@ -481,10 +474,7 @@ namespace IndyConfig_v4
 
         public override string GetText()
         {
-            String resultStr = null;
-            // Appending to a null string starts from empty, so the first += produces just the
-            // section header.
-            resultStr += String.Format("[{0}]\r\n", SensorName);
+            String resultStr = String.Format("[{0}]\r\n", SensorName);
             // Commas in the expression become dots when it is written.
             resultStr += String.Format("Dd={0}\r\n", Expression.Replace(',', '.'));
             resultStr += "OD=1\r\n";
@@ -549,8 +539,7 @@ namespace IndyConfig_v4
 
         public override string GetText()
         {
-            String resultStr = null;
-            resultStr += String.Format("[{0}]\r\n", SensorName);
+            String resultStr = String.Format("[{0}]\r\n", SensorName);
             // Event must not be null here. Clear sets it to "", but a sensor built with a
             // constructor and never parsed still has null.
             resultStr += String.Format("Dd={0};{1}\r\n", Channel, Event.Replace(',', '.'));
@@ -648,10 +637,8 @@ namespace IndyConfig_v4
                 {
                     // The layout is the same as for the analog table: pair i starts at index 3 +
                     // 2*i.
-                    Single tmpX = Single.Parse(vals[3 + i * 2]);
-                    Single tmpY = Single.Parse(vals[3 + i * 2 + 1]);
-                    ScaleX[i] = tmpX;
-                    ScaleY[i] = tmpY;
+                    ScaleX[i] = Single.Parse(vals[3 + i * 2]);
+                    ScaleY[i] = Single.Parse(vals[3 + i * 2 + 1]);
                 }
                 InUse = true;
             }

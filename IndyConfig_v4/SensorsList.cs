@@ -333,9 +333,7 @@ namespace IndyConfig_v4
 			// An unknown display name is ignored silently.
 			if (sensor == null) return;
 
-			Sensor tempsensor = sensor;
-			tempsensor.InUse = state;
-			ReplaceSensor(sensor, tempsensor);
+			sensor.InUse = state;
 		}
 
 		/// <summary>

@@ -195,26 +195,19 @@ namespace IndyConfig_v4.Options
 
         public void SetSniffMode(bool mode)
         {
-            try
-            {
-                // Uses the connection settings in Port.Port, not this instance's port and ID.
-                FilesRW rw = new FilesRW(ConfigFileType.DevconFile, null);
-                byte[] file = rw.ReadFile();
-                string fileText = System.Text.Encoding.ASCII.GetString(file);
+            // Uses the connection settings in Port.Port, not this instance's port and ID.
+            FilesRW rw = new FilesRW(ConfigFileType.DevconFile, null);
+            byte[] file = rw.ReadFile();
+            string fileText = System.Text.Encoding.ASCII.GetString(file);
 
-                // Only the first "Type=" value found is handled; if neither 0 nor 1 is present the
-                // file is written back unchanged.
-                if (fileText.Contains("Type=0"))
-                    fileText = fileText.Replace("Type=0", "Type=" + (mode ? "1" : "0"));
-                else if (fileText.Contains("Type=1"))
-                    fileText = fileText.Replace("Type=1", "Type=" + (mode ? "1" : "0"));
+            // Only the first "Type=" value found is handled; if neither 0 nor 1 is present the
+            // file is written back unchanged.
+            if (fileText.Contains("Type=0"))
+                fileText = fileText.Replace("Type=0", "Type=" + (mode ? "1" : "0"));
+            else if (fileText.Contains("Type=1"))
+                fileText = fileText.Replace("Type=1", "Type=" + (mode ? "1" : "0"));
 
-                rw.WriteFile(fileText);
-            }
-            catch
-            {
-                throw;
-            }
+            rw.WriteFile(fileText);
         }
     }
 }
