@@ -111,7 +111,7 @@ namespace IndyConfig_v4.Port
                 return; 
             }
 
-            // Cancel is disabled while the worker runs because its handler disposes the form.
+            // Cancel is disabled while the worker runs because its handler closes the form.
             btOK.Enabled = false;
             btCancel.Enabled = false;
             btBegin.Enabled = false;
