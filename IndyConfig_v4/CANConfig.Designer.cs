@@ -42,7 +42,7 @@ namespace IndyConfig_v4
             this.lbOffset = new System.Windows.Forms.Label();
             this.lbTout = new System.Windows.Forms.Label();
             this.cbParams = new System.Windows.Forms.ComboBox();
-            this.lpParams = new System.Windows.Forms.Label();
+            this.lbParams = new System.Windows.Forms.Label();
             this.SuspendLayout();
             // 
             // tbPGN
@@ -169,14 +169,14 @@ namespace IndyConfig_v4
             this.cbParams.TabIndex = 31;
             this.cbParams.SelectedIndexChanged += new System.EventHandler(this.cbParams_SelectedIndexChanged);
             // 
-            // lpParams
+            // lbParams
             // 
-            this.lpParams.AutoSize = true;
-            this.lpParams.Location = new System.Drawing.Point(12, 9);
-            this.lpParams.Name = "lpParams";
-            this.lpParams.Size = new System.Drawing.Size(134, 13);
-            this.lpParams.TabIndex = 26;
-            this.lpParams.Text = "Стандартные параметры";
+            this.lbParams.AutoSize = true;
+            this.lbParams.Location = new System.Drawing.Point(12, 9);
+            this.lbParams.Name = "lbParams";
+            this.lbParams.Size = new System.Drawing.Size(134, 13);
+            this.lbParams.TabIndex = 26;
+            this.lbParams.Text = "Стандартные параметры";
             // 
             // CANConfig
             // 
@@ -191,7 +191,7 @@ namespace IndyConfig_v4
             this.Controls.Add(this.cbLen);
             this.Controls.Add(this.cbPos);
             this.Controls.Add(this.lbLen);
-            this.Controls.Add(this.lpParams);
+            this.Controls.Add(this.lbParams);
             this.Controls.Add(this.label1);
             this.Controls.Add(this.btOK);
             this.Controls.Add(this.tbTout);
@@ -225,6 +225,6 @@ namespace IndyConfig_v4
         private System.Windows.Forms.Label lbOffset;
         private System.Windows.Forms.Label lbTout;
         private System.Windows.Forms.ComboBox cbParams;
-        private System.Windows.Forms.Label lpParams;
+        private System.Windows.Forms.Label lbParams;
     }
 }
